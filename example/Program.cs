@@ -74,11 +74,11 @@ public static class Program
         NewScene();
         var r = new retry();
         var t = new titleback();
-        var over = Obj("gameover", new gameover { GameoverButton = Ui<Button>("GameoverButton"), GameoverText = Label("GameoverText", ""),
+        var g = new gameover { GameoverButton = Ui<Button>("GameoverButton"), GameoverText = Label("GameoverText", ""),
             GameoverButton2 = Ui<Button>("GameoverButton2", r), GameoverText2 = Label("GameoverText2", "リトライ"),
             TitlebackButton = Ui<Button>("TitlebackButton", t), TitlebackText = Label("TitlebackText", "タイトルへ"),
-            JustText = Label("JustText", ""), HighScoreText = Label("HighScoreText", "") });
-        var g = (gameover)over.scripts[0];
+            JustText = Label("JustText", ""), HighScoreText = Label("HighScoreText", "") };
+        var over = Obj("gameover", g);
         clicks["retry"] = (g.GameoverButton2, r.OnClick2);
         clicks["titleback"] = (g.TitlebackButton, t.OnClick3);
         var l = Obj("life", new life { nokori = Label("nokori", ""), stage = Label("stage", "STAGE1"), targetObject = over });
