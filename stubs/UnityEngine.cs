@@ -60,7 +60,7 @@ namespace UnityEngine
         // Calls the method of that name on every script of the object, public or not.
         public void SendMessage(string methodName)
         {
-            foreach (var s in scripts.ToArray())
+            foreach (var s in scripts)
             {
                 s.GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)?.Invoke(s, null);
             }
