@@ -120,12 +120,12 @@ public class kekka : MonoBehaviour
         }
         else
         {
-            float gōkei = 1000 - 100 * sa;
-            if (gōkei <= 0)
+            float goukei = 1000 - 100 * sa;
+            if (goukei <= 0)
             {
-                gōkei = 1;
+                goukei = 1;
             }
-            score.gamescore = score.gamescore + gōkei;
+            score.gamescore = score.gamescore + goukei;
         }
     }
 }
